@@ -2,7 +2,6 @@ using Telerik.Windows.Controls.GridView;
 using System.Windows;
 using System.Windows.Markup;
 using System.Windows.Controls;
-using Telerik.Windows.Data;
 using Telerik.Windows.Controls;
 namespace Ticket220830_ColumnHeaderButton
 {

@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using Ticket220830_ColumnHeaderButton;
+using Xunit;
+
+namespace Tests
+{
+    public class AppTests
+    {
+        private static string Run(App app, string input)
+        {
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            app.Run(new StringReader(input));
+            return output.ToString().Replace("\r\n", "\n");
+        }
+
+        [Fact]
+        public void StartShowsTheHeaderPictureAndTheMessages()
+        {
+            string screen = Run(new App(), "");
+
+            Assert.Contains("GridViewHeaderRow\n        GridViewHeaderCell\n          Grid\n            TextBlock \"Sample\"\n            Image ImageCtl\n", screen);
+            Assert.Contains("\"Cats are cool\"\n        GridViewCell \"tom@cartoons.example\"", screen);
+            Assert.Contains("\"Mice are cool\"\n        GridViewCell \"jerry@cartoons.example\"", screen);
+            Assert.Contains("\"Dogs are cool\"\n        GridViewCell \"spike@cartoons.example\"", screen);
+        }
+    }
+}
