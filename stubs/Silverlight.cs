@@ -43,8 +43,17 @@ namespace System.Windows
             this.Startup?.Invoke(this, new StartupEventArgs());
             this.RootVisual.Load();
             this.RootVisual.Print("");
-            while (input.ReadLine() != null)
+            for (string name; (name = input.ReadLine()) != null;)
             {
+                FrameworkElement element = this.RootVisual.FindName(name);
+                if (element == null)
+                {
+                    Console.WriteLine("No element is named " + name);
+                }
+                else
+                {
+                    element.RaiseMouseLeftButtonDown();
+                }
             }
             this.Exit?.Invoke(this, EventArgs.Empty);
         }
@@ -74,6 +83,11 @@ namespace System.Windows
         public FrameworkElement FindName(string name)
         {
             return this.Descendants().FirstOrDefault(element => element.Name == name);
+        }
+
+        internal void RaiseMouseLeftButtonDown()
+        {
+            this.MouseLeftButtonDown?.Invoke(this, new MouseButtonEventArgs());
         }
 
         internal IEnumerable<FrameworkElement> Descendants()
@@ -109,6 +123,7 @@ namespace System.Windows
     {
         public static void Show(string messageText)
         {
+            Console.WriteLine(messageText);
         }
     }
 

@@ -25,5 +25,15 @@ namespace Tests
             Assert.Contains("\"Mice are cool\"\n        GridViewCell \"jerry@cartoons.example\"", screen);
             Assert.Contains("\"Dogs are cool\"\n        GridViewCell \"spike@cartoons.example\"", screen);
         }
+
+        [Fact]
+        public void ClickingTheHeaderPictureShowsTheMessageBox()
+        {
+            string clicked = Run(new App(), "ImageCtl");
+            string other = Run(new App(), "LayoutRoot");
+
+            Assert.Single(clicked.Split('\n'), line => line == "The image was clicked!");
+            Assert.DoesNotContain("clicked", other);
+        }
     }
 }
