@@ -40,8 +40,8 @@ namespace System.Windows
 
         public void Run(TextReader input)
         {
-            this.Startup?.Invoke(this, new StartupEventArgs());
-            this.RootVisual.Load();
+            this.Guard(() => this.Startup?.Invoke(this, new StartupEventArgs()));
+            this.Guard(() => this.RootVisual.Load());
             this.RootVisual.Print("");
             for (string name; (name = input.ReadLine()) != null;)
             {
@@ -52,10 +52,29 @@ namespace System.Windows
                 }
                 else
                 {
-                    element.RaiseMouseLeftButtonDown();
+                    this.Guard(element.RaiseMouseLeftButtonDown);
                 }
             }
             this.Exit?.Invoke(this, EventArgs.Empty);
+        }
+
+        // An exception raises UnhandledException; then what the dispatcher was handed runs.
+        private void Guard(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exception)
+            {
+                ApplicationUnhandledExceptionEventArgs args = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+                this.UnhandledException?.Invoke(this, args);
+                if (!args.Handled)
+                {
+                    throw;
+                }
+            }
+            Deployment.Current.Dispatcher.RunQueue();
         }
     }
 
@@ -136,8 +155,19 @@ namespace System.Windows
 
     public class Dispatcher
     {
+        private readonly Queue<Action> queue = new Queue<Action>();
+
         public void BeginInvoke(Action action)
         {
+            this.queue.Enqueue(action);
+        }
+
+        internal void RunQueue()
+        {
+            while (this.queue.Count > 0)
+            {
+                this.queue.Dequeue()();
+            }
         }
     }
 }
@@ -246,6 +276,7 @@ namespace System.Windows.Browser
     {
         public void Eval(string code)
         {
+            Console.WriteLine(code);
         }
     }
 }

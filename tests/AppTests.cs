@@ -12,7 +12,7 @@ namespace Tests
             StringWriter output = new StringWriter();
             Console.SetOut(output);
             app.Run(new StringReader(input));
-            return output.ToString().Replace("\r\n", "\n");
+            return output.ToString();
         }
 
         [Fact]
@@ -34,6 +34,18 @@ namespace Tests
 
             Assert.Single(clicked.Split('\n'), line => line == "The image was clicked!");
             Assert.DoesNotContain("clicked", other);
+        }
+
+        [Fact]
+        public void AnUnhandledErrorIsReportedToThePageAsAScriptError()
+        {
+            App app = new App();
+            app.Startup += (sender, e) => { throw new InvalidOperationException("a \"quote\", a \\ and\r\nmore"); };
+
+            string output = Run(app, "");
+
+            Assert.Contains("throw new Error(\"Unhandled Error in Silverlight 2 Application a 'quote', a \\\\ and\\nmore", output);
+            Assert.Contains("Image ImageCtl", output);
         }
     }
 }
